@@ -53,9 +53,9 @@ public class IdentityPlusWebModule : AbpModule
                 .Modules()
                 .ConfigureIdentity(identity =>
                 {
-                    identity.ConfigureUser(tenant =>
+                    identity.ConfigureUser(user =>
                     {
-                        tenant.AddOrUpdateProperty<string>(
+                        user.AddOrUpdateProperty<string>(
                             "ProjectName", //property name
                             property =>
                             {
@@ -67,7 +67,7 @@ public class IdentityPlusWebModule : AbpModule
                             }
                         );
 
-                        tenant.AddOrUpdateProperty<string>(
+                        user.AddOrUpdateProperty<string>(
                             "SectionName", //property name
                             property =>
                             {
@@ -76,7 +76,7 @@ public class IdentityPlusWebModule : AbpModule
                             }
                         );
 
-                        tenant.AddOrUpdateProperty<string>(
+                        user.AddOrUpdateProperty<string>(
                             "DepartmentName", //property name
                             property =>
                             {
@@ -85,7 +85,7 @@ public class IdentityPlusWebModule : AbpModule
                             }
                         );
 
-                        tenant.AddOrUpdateProperty<string>(
+                        user.AddOrUpdateProperty<string>(
                             "JobName", //property name
                             property =>
                             {
@@ -94,7 +94,7 @@ public class IdentityPlusWebModule : AbpModule
                             }
                         );
 
-                        tenant.AddOrUpdateProperty<string>(
+                        user.AddOrUpdateProperty<string>(
                             "Remark", //property name
                             property =>
                             {
